@@ -571,9 +571,9 @@ public class AdsMainManagerController : MonoBehaviour
        
         else
         {
-			// Round-robin banner state in ban_attempt: the value 0 selects AdMob, 2 selects
-			// Facebook and 3 selects AppLovin. The blocks are checked in sequence, so raising the
-			// value inside one block lets the next block run in the same call.
+			// Round-robin banner state in ban_attempt: the value 0 selects AdMob, 1 selects Unity
+			// Ads, 2 selects Facebook and 3 selects AppLovin. The blocks are checked in sequence, so
+			// raising the value inside one block lets the next block run in the same call.
 			if (ban_attempt == 0)
 			{
 				if (is_admobbaner)
@@ -592,6 +592,14 @@ public class AdsMainManagerController : MonoBehaviour
 					AdsManagerMainMenu.instance.request_normal_banner();
 					ban_attempt++;
 				}
+			}
+			if (ban_attempt == 1)
+			{
+				if (show_netowrk_banner_Unity())
+				{
+					return;
+				}
+				ban_attempt++;
 			}
 			if (ban_attempt == 2)
 			{
@@ -614,7 +622,7 @@ public class AdsMainManagerController : MonoBehaviour
 			if (ban_attempt == 3)
 			{
 				// This resets to AdMob before the AppLovin check. After a miss, the increment
-				// below leaves the value at 1, not 0.
+				// below moves on to 1, so the next call starts with Unity Ads.
 				ban_attempt = 0;
 				if (is_ApLovinbaner)
 				{

@@ -163,16 +163,16 @@ public class GameDialogsFM01 : MonoBehaviour
 					PlayerPrefs.SetInt("Tank3", GlobalScripts.CurrLevelIndex - 20 + 2);
 				}
 			}
-			// Indices 30 to 39 also write Tank3, with an offset of 30.
+			// Indices 30 to 39 use Tank4, with an offset of 30.
 			if (GlobalScripts.CurrLevelIndex >= 30 && GlobalScripts.CurrLevelIndex <= 39)
 			{
-				if (GlobalScripts.CurrLevelIndex == 30 && PlayerPrefs.GetInt("Tank3") == 1)
+				if (GlobalScripts.CurrLevelIndex == 30 && PlayerPrefs.GetInt("Tank4") == 1)
 				{
-					PlayerPrefs.SetInt("Tank3", GlobalScripts.CurrLevelIndex - 30 + 2);
+					PlayerPrefs.SetInt("Tank4", GlobalScripts.CurrLevelIndex - 30 + 2);
 				}
-				else if (GlobalScripts.CurrLevelIndex - 29 == PlayerPrefs.GetInt("Tank3"))
+				else if (GlobalScripts.CurrLevelIndex - 29 == PlayerPrefs.GetInt("Tank4"))
 				{
-					PlayerPrefs.SetInt("Tank3", GlobalScripts.CurrLevelIndex - 30 + 2);
+					PlayerPrefs.SetInt("Tank4", GlobalScripts.CurrLevelIndex - 30 + 2);
 				}
 			}
 			PauseBtn.SetActive(false);

@@ -1,0 +1,7 @@
+/// <summary>
+/// drawGui is on while the game's UI is shown.
+/// </summary>
+public class Gun
+{
+	public static bool drawGui;
+}
