@@ -1,5 +1,4 @@
-// Stand-in for Unity's scene management (UnityEngine.SceneManagement): the build's scenes are the
-// host's list, and the host builds a scene's objects when sceneLoaded is raised.
+// Stand-in for Unity's scene management (UnityEngine.SceneManagement): the host lists the scenes and builds them on sceneLoaded.
 using System;
 using System.Collections.Generic;
 using System.Linq;

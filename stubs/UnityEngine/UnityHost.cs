@@ -1,5 +1,4 @@
-// Stand-in for the Unity player: the host's side of the engine, which runs the frames, quits, and
-// resets everything for the next test.
+// Stand-in for the Unity player, the host's side of the engine: runs the frames, quits, resets for the next test.
 using System;
 using System.Collections;
 using System.Collections.Generic;
