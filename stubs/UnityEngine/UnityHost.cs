@@ -17,7 +17,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> starting = new List<MonoBehaviour>();
         internal static readonly List<Timer> timers = new List<Timer>();
-        internal static double time;
+        static double time;
         static int frame;
 
         internal class Timer
