@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Plays a level: loads GamePlay, then sends each command-line argument as a tap to the handler
-/// that the scene binds to it, running six seconds of frames after each.
+/// that the scene binds to it, running six seconds of frames after each and printing what it left.
 /// </summary>
 public static class Program
 {
@@ -32,6 +32,13 @@ public static class Program
         ["fail"] = () => GameManager1.instance.OnFailAfter(1),
         ["times-up"] = () => GameDialogsFM01.instance.Dia_TimesUp(),
         ["break"] = () => GameDialogsFM01.instance.Dia_CommercialBreak(),
+        ["panel-resume"] = () => GameDialogsFM01.instance.Btn_Resume(),
+        ["reset"] = () => GameDialogsFM01.instance.resetLevel(),
+        ["alt-ads"] = () => GameManager1.instance.ShowAltAddsAfter(),
+        ["success-no-next"] = () => GameManager1.instance.OnSuccessAfter(true),
+        ["banner"] = () => AdsMainManagerController.instance.Load_Banner_Ad(),
+        ["hide-banner"] = () => AdsMainManagerController.instance.hide_Banner(),
+        ["reward"] = () => AdsMainManagerController.instance.loadReward_VideoAd(),
     };
 
     public static int Main(string[] args)
@@ -52,7 +59,11 @@ public static class Program
             GameObject canvas = GameObject.Find("Canvas");
             IEnumerable<string> shown = canvas == null ? new string[0] :
                 canvas.GetComponentsInChildren<Transform>(false).Skip(1).Select(t => t.name);
-            Console.WriteLine("> " + tap + ": timeScale " + Time.timeScale + ", canvas: " + string.Join(" ", shown));
+            Transform followed = Camera.main == null ? null : Camera.main.GetComponent<SmoothFollow>().target;
+            string view = followed == null ? "top" : followed.parent.name + "/" + followed.name;
+            IEnumerable<string> scene = SceneManager.GetActiveScene().GetRootGameObjects().Where(o => o.activeSelf).Select(o => o.name);
+            Console.WriteLine("> " + tap + ": timeScale " + Time.timeScale + ", level " + GlobalScripts.CurrLevelIndex + ", view " + view +
+                ", scene: " + string.Join(" ", scene) + ", canvas: " + string.Join(" ", shown));
         }
         UnityHost.Quit();
         Console.WriteLine("> quit: InventoryStoredToLoad " + PlayerPrefs.GetInt("InventoryStoredToLoad"));

@@ -15,6 +15,9 @@ namespace UnityEngine.SceneManagement
     {
         public string name { get; internal set; }
         public int buildIndex { get; internal set; }
+
+        /// <summary>The objects without a parent, less those that DontDestroyOnLoad keeps.</summary>
+        public GameObject[] GetRootGameObjects() => UnityHost.objects.Where(o => o.transform.parent == null && !o.kept).ToArray();
     }
 
     /// <summary>
@@ -56,7 +59,7 @@ namespace UnityEngine.SceneManagement
             {
                 if (mode == LoadSceneMode.Single)
                 {
-                    foreach (GameObject o in UnityHost.objects.Where(o => o.transform.parent == null && !o.kept).ToArray())
+                    foreach (GameObject o in GetActiveScene().GetRootGameObjects())
                     {
                         Object.Destroy(o);
                     }
