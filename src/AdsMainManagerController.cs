@@ -476,9 +476,9 @@ public class AdsMainManagerController : MonoBehaviour
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("ADShow Chartboost", (float?)1f);
+                FB.LogAppEvent("RewardVideo Chartboost", (float?)1f);
             }
-            MonoSingleton<Flurry>.Instance.LogEvent("ADShow Chartboost");
+            MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo Chartboost");
             AdsChartboostController.instance.showrewardedvideo();
             return true;
         }
@@ -768,6 +768,7 @@ public class AdsMainManagerController : MonoBehaviour
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("ADShow UnityAD");
                     AdsUnityAdsController.instance.show_interestAd();
+                    max_attempt = 0;
                     return;
                 }
                 else
@@ -974,6 +975,7 @@ public class AdsMainManagerController : MonoBehaviour
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("ADShow UnityAD");
                     AdsUnityAdsController.instance.show_interestAd();
+                    max_attempt = 0;
                     return;
                 }
                 else
@@ -1195,6 +1197,7 @@ public class AdsMainManagerController : MonoBehaviour
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("ADShow UnityAD");
                     AdsUnityAdsController.instance.show_interestAd();
+                    max_attempt = 0;
                     return;
                 }
                 else
@@ -1284,10 +1287,8 @@ public class AdsMainManagerController : MonoBehaviour
                         Load_BuitinInstertitial_real();
                         return;
                     }
-                    // On an AppLovin miss in this method, the counter and the attempt count each
-                    // advance a second time. A single miss here therefore uses two of the 12
-                    // attempts.
-                    count_Network++;
+                    // On an AppLovin miss in this method, the attempt count advances a second time.
+                    // A single miss here therefore uses two of the 12 attempts.
                     max_attempt++;
                     if (max_attempt >= total_attempt)
                     {
@@ -1495,7 +1496,7 @@ public class AdsMainManagerController : MonoBehaviour
                     }
                     else
                     {
-                        AdsManagerMainMenu.instance.showrewardvideo();
+                        AdsManagerMainMenu.instance.request_rewardvideo();
                         if (IronSource.Agent.isRewardedVideoAvailable() == true)
                         {
                             if (FB.IsInitialized)

@@ -187,7 +187,8 @@ public class GameDialogsFM01 : MonoBehaviour
         GetComponent<AudioSource>().PlayOneShot(buttonSound);
         ShowUI();
         PauseBtn.SetActive(true);
-        if (GameControls != null)
+        CancelInvoke("timer");
+        if (pausedPanel != null)
         {
             pausedPanel.SetActive(false);
         }
@@ -195,6 +196,7 @@ public class GameDialogsFM01 : MonoBehaviour
     public void timer()
     {
         // Only Btn_Resume, Btn_Restart, the GameManager1 taps and closeCAdds set timeScale back.
+        // Dia_Resume and Btn_Resume cancel a freeze that is still pending.
         Time.timeScale = 0;
     }
 
@@ -294,6 +296,7 @@ public class GameDialogsFM01 : MonoBehaviour
         print("btn_resue");
         GetComponent<AudioSource>().PlayOneShot(buttonSound);
         PauseBtn.SetActive(true);
+        CancelInvoke("timer");
 
         Time.timeScale = 1.0f;
 		// This restarts the camera music that Dia_Failed stopped.

@@ -134,7 +134,7 @@ public class AdTests : GameTest
 
     [Theory]
     [InlineData("gp", new[] { "Unity Ads", "Facebook", "Unity Ads" })]
-    [InlineData("levels", new[] { "Unity Ads", "Unity Ads", "Chartboost" })]
+    [InlineData("levels", new[] { "Unity Ads", "Facebook", "Unity Ads" })]
     public void RoundRobinStartsAtTheSlotThatTheCountSelects(string placement, string[] shown)
     {
         MelrovikAds.Ad_RoundRobin = true;

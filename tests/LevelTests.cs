@@ -96,6 +96,14 @@ public class LevelTests : GameTest
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Dialogs.pausedPanel.activeSelf);
         Assert.True(Dialogs.PauseBtn.activeSelf);
+
+        Dialogs.GameControls = null;
+        Manager.OnTapPause();
+        UnityHost.Run(1f);
+        Manager.OnTapResume();
+        UnityHost.Run(2f);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.False(Dialogs.pausedPanel.activeSelf);
     }
 
     [Fact]
@@ -195,6 +203,7 @@ public class LevelTests : GameTest
         Manager.StartGame();
         Dialogs.Dia_Failed();
         Dialogs.Btn_Resume();
+        UnityHost.Run(2.1f);
         Assert.True(Camera.main.GetComponent<AudioSource>().isPlaying);
         Assert.Equal(1f, Time.timeScale);
         Assert.True(Dialogs.PauseBtn.activeSelf);

@@ -243,7 +243,10 @@ namespace UnityEngine
         }
 
         /// <summary>Calls the named method once time seconds of scaled time have passed.</summary>
-        public void Invoke(string methodName, float time) => UnityHost.Schedule(this, time, () => SendMessage(methodName));
+        public void Invoke(string methodName, float time) => UnityHost.Schedule(this, time, () => SendMessage(methodName), methodName);
+
+        /// <summary>Drops the pending Invoke calls of the named method.</summary>
+        public void CancelInvoke(string methodName) => UnityHost.timers.RemoveAll(t => t.owner == this && t.method == methodName);
 
         /// <summary>Runs the routine to its first yield at once.</summary>
         public void StartCoroutine(IEnumerator routine) => UnityHost.Step(this, routine);

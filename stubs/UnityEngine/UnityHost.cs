@@ -27,6 +27,7 @@ namespace UnityEngine
             public int frame;
             public Action action;
             public IEnumerator routine;
+            public string method;
         }
 
         /// <summary>Runs frames of FrameTime for the given seconds of unscaled time.</summary>
@@ -74,8 +75,8 @@ namespace UnityEngine
             }
         }
 
-        internal static void Schedule(MonoBehaviour owner, float seconds, Action action) =>
-            timers.Add(new Timer { owner = owner, due = time + seconds, frame = frame, action = action });
+        internal static void Schedule(MonoBehaviour owner, float seconds, Action action, string method = null) =>
+            timers.Add(new Timer { owner = owner, due = time + seconds, frame = frame, action = action, method = method });
 
         /// <summary>Runs a coroutine to its next yield, then waits for WaitForSeconds in scaled time, or else a frame.</summary>
         internal static void Step(MonoBehaviour owner, IEnumerator routine)
