@@ -171,7 +171,7 @@ public class AdsMainManagerController : MonoBehaviour
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("ADShow Admob", (float?) 1f);
+                FB.LogAppEvent("ADShow Admob", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("ADShow Admob");
             AdsManagerMainMenu.instance.show_interestitial();
@@ -190,7 +190,7 @@ public class AdsMainManagerController : MonoBehaviour
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("RewardVideo Admob", (float?)1f);
+                FB.LogAppEvent("RewardVideo Admob", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo Admob");
             AdsManagerMainMenu.instance.showrewardvideo();
@@ -210,7 +210,7 @@ public class AdsMainManagerController : MonoBehaviour
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("ADShow Banner Admob", (float?)1f);
+                FB.LogAppEvent("ADShow Banner Admob", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("ADShow Banner Admob");
             AdsManagerMainMenu.instance.show_normal_banner();
@@ -230,7 +230,7 @@ public class AdsMainManagerController : MonoBehaviour
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("ADShow Banner unity", (float?)1f);
+                FB.LogAppEvent("ADShow Banner unity", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("ADShow Banner unity");
             UnityBanner.BannerAds_ins.ShowUnityBanner();
@@ -253,7 +253,7 @@ public class AdsMainManagerController : MonoBehaviour
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("ADShow Banner Aplovin", (float?)1f);
+                FB.LogAppEvent("ADShow Banner Aplovin", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("ADShow Banner Aplovin");
             ApplovinMainMenu.ApplovinMainMenu_ins.ShowBanner();
@@ -268,7 +268,7 @@ public class AdsMainManagerController : MonoBehaviour
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("ADShow Aplovin", (float?)1f);
+                FB.LogAppEvent("ADShow Aplovin", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("ADShow Aplovin");
             ApplovinMainMenu.ApplovinMainMenu_ins.ShowInterstitial();
@@ -287,7 +287,7 @@ public class AdsMainManagerController : MonoBehaviour
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("RewardVideo Applovin", (float?)1f);
+                FB.LogAppEvent("RewardVideo Applovin", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo Applovin");
             ApplovinMainMenu.ApplovinMainMenu_ins.ShowRewardedInterstitial();
@@ -307,7 +307,7 @@ public class AdsMainManagerController : MonoBehaviour
             print("IronSource sInterstitialReady");
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("ADShow ironsource", (float?)1f);
+                FB.LogAppEvent("ADShow ironsource", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("ADShow ironsource");
             IronSource.Agent.showInterstitial();
@@ -332,7 +332,7 @@ public class AdsMainManagerController : MonoBehaviour
             print("isRewardedVideoAvailable");
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("RewardVideo ironsource", (float?)1f);
+                FB.LogAppEvent("RewardVideo ironsource", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo ironsource");
             IronSource.Agent.showRewardedVideo();
@@ -361,7 +361,7 @@ public class AdsMainManagerController : MonoBehaviour
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("ADShow Banner Facebook", (float?)1f);
+                FB.LogAppEvent("ADShow Banner Facebook", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("ADShow Banner Facebook");
             AdsFB_BannerController.instance.showBanner();
@@ -381,7 +381,7 @@ public class AdsMainManagerController : MonoBehaviour
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("ADShow Facebook", (float?)1f);
+                FB.LogAppEvent("ADShow Facebook", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("ADShow Facebook");
             AdsFBInterstitialController.instance.ShowInterstitial();
@@ -400,7 +400,7 @@ public class AdsMainManagerController : MonoBehaviour
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("RewardVideo Facebook", (float?)1f);
+                FB.LogAppEvent("RewardVideo Facebook", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo Facebook");
             AdsFB_RewardVideoController.instance.ShowRewardedVideo();
@@ -424,7 +424,7 @@ public class AdsMainManagerController : MonoBehaviour
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("ADShow UnityAD", (float?)1f);
+                FB.LogAppEvent("ADShow UnityAD", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("ADShow UnityAD");
             AdsUnityAdsController.instance.show_interestAd();
@@ -442,7 +442,7 @@ public class AdsMainManagerController : MonoBehaviour
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("RewardVideo Unity", (float?)1f);
+                FB.LogAppEvent("RewardVideo Unity", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo Unity");
             AdsUnityAdsController.instance.ShowRewardedAd();
@@ -457,7 +457,7 @@ public class AdsMainManagerController : MonoBehaviour
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("ADShow Chartboost", (float?)1f);
+                FB.LogAppEvent("ADShow Chartboost", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("ADShow Chartboost");
             AdsChartboostController.instance.showinstertitial();
@@ -476,7 +476,7 @@ public class AdsMainManagerController : MonoBehaviour
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("RewardVideo Chartboost", (float?)1f);
+                FB.LogAppEvent("RewardVideo Chartboost", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo Chartboost");
             AdsChartboostController.instance.showrewardedvideo();
@@ -540,7 +540,7 @@ public class AdsMainManagerController : MonoBehaviour
         print("No Banner Showing Calling Banner");
         if (FB.IsInitialized)
         {
-            FB.LogAppEvent("First Banner", (float?)1f);
+            FB.LogAppEvent("First Banner", 1f);
         }
         MonoSingleton<Flurry>.Instance.LogEvent("First Banner");
         
@@ -581,7 +581,7 @@ public class AdsMainManagerController : MonoBehaviour
 					ban_attempt = 0;
 					if (FB.IsInitialized)
 					{
-						FB.LogAppEvent("ADShow Banner Admob", (float?)1f);
+						FB.LogAppEvent("ADShow Banner Admob", 1f);
 					}
 					MonoSingleton<Flurry>.Instance.LogEvent("ADShow Banner Admob");
 					AdsManagerMainMenu.instance.show_normal_banner();
@@ -607,7 +607,7 @@ public class AdsMainManagerController : MonoBehaviour
 				{
 					if (FB.IsInitialized)
 					{
-						FB.LogAppEvent("ADShow Banner Facebook", (float?)1f);
+						FB.LogAppEvent("ADShow Banner Facebook", 1f);
 					}
 					MonoSingleton<Flurry>.Instance.LogEvent("ADShow Banner Facebook");
 					AdsFB_BannerController.instance.showBanner();
@@ -628,7 +628,7 @@ public class AdsMainManagerController : MonoBehaviour
 				{
 					if (FB.IsInitialized)
 					{
-						FB.LogAppEvent("ADShow Banner applovin", (float?)1f);
+						FB.LogAppEvent("ADShow Banner applovin", 1f);
 					}
 					MonoSingleton<Flurry>.Instance.LogEvent("ADShow Banner applovin");
 					ApplovinMainMenu.ApplovinMainMenu_ins.ShowBanner();
@@ -655,7 +655,7 @@ public class AdsMainManagerController : MonoBehaviour
         }
         if (FB.IsInitialized)
         {
-            FB.LogAppEvent("NotATALL Banner", (float?)1f);
+            FB.LogAppEvent("NotATALL Banner", 1f);
         }
         MonoSingleton<Flurry>.Instance.LogEvent("NotATALL Banner");
     }
@@ -737,7 +737,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("ADShow Facebook", (float?)1f);
+                        FB.LogAppEvent("ADShow Facebook", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("ADShow Facebook");
                     AdsFBInterstitialController.instance.ShowInterstitial();
@@ -764,7 +764,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("ADShow UnityAD", (float?)1f);
+                        FB.LogAppEvent("ADShow UnityAD", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("ADShow UnityAD");
                     AdsUnityAdsController.instance.show_interestAd();
@@ -790,7 +790,7 @@ public class AdsMainManagerController : MonoBehaviour
                     max_attempt = 0;
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("ADShow Admob", (float?)1f);
+                        FB.LogAppEvent("ADShow Admob", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("ADShow Admob");
                     AdsManagerMainMenu.instance.show_interestitial();
@@ -815,7 +815,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("Chartboost Ad show", (float?)1f);
+                        FB.LogAppEvent("Chartboost Ad show", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("Chartboost Ad show");
                     AdsChartboostController.instance.showinstertitial();
@@ -842,7 +842,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("ironSource Ad show", (float?)1f);
+                        FB.LogAppEvent("ironSource Ad show", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("ironSource Ad show");
                     IronSource.Agent.showInterstitial();
@@ -868,7 +868,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("aplovin Ad show", (float?)1f);
+                        FB.LogAppEvent("aplovin Ad show", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("aplovin Ad show");
                     ApplovinMainMenu.ApplovinMainMenu_ins.ShowInterstitial();
@@ -944,7 +944,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("ADShow Facebook", (float?)1f);
+                        FB.LogAppEvent("ADShow Facebook", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("ADShow Facebook");
                     AdsFBInterstitialController.instance.ShowInterstitial();
@@ -971,7 +971,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("ADShow UnityAD", (float?)1f);
+                        FB.LogAppEvent("ADShow UnityAD", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("ADShow UnityAD");
                     AdsUnityAdsController.instance.show_interestAd();
@@ -997,7 +997,7 @@ public class AdsMainManagerController : MonoBehaviour
                     max_attempt = 0;
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("ADShow Admob", (float?)1f);
+                        FB.LogAppEvent("ADShow Admob", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("ADShow Admob");
                     AdsManagerMainMenu.instance.show_interestitial();
@@ -1022,7 +1022,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("Chartboost Ad show", (float?)1f);
+                        FB.LogAppEvent("Chartboost Ad show", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("Chartboost Ad show");
                     AdsChartboostController.instance.showinstertitial();
@@ -1051,7 +1051,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("ironSource Ad show", (float?)1f);
+                        FB.LogAppEvent("ironSource Ad show", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("ironSource Ad show");
                     IronSource.Agent.showInterstitial();
@@ -1077,7 +1077,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("aplovin Ad show", (float?)1f);
+                        FB.LogAppEvent("aplovin Ad show", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("aplovin Ad show");
                     ApplovinMainMenu.ApplovinMainMenu_ins.ShowInterstitial();
@@ -1153,7 +1153,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("ADShow Facebook", (float?)1f);
+                        FB.LogAppEvent("ADShow Facebook", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("ADShow Facebook");
                     AdsFBInterstitialController.instance.ShowInterstitial();
@@ -1193,7 +1193,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("ADShow UnityAD", (float?)1f);
+                        FB.LogAppEvent("ADShow UnityAD", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("ADShow UnityAD");
                     AdsUnityAdsController.instance.show_interestAd();
@@ -1218,7 +1218,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("Chartboost Ad show", (float?)1f);
+                        FB.LogAppEvent("Chartboost Ad show", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("Chartboost Ad show");
                     AdsChartboostController.instance.showinstertitial();
@@ -1244,7 +1244,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("ironSource Ad show", (float?)1f);
+                        FB.LogAppEvent("ironSource Ad show", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("ironSource Ad show");
                     IronSource.Agent.showInterstitial();
@@ -1270,7 +1270,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("aplovin Ad show", (float?)1f);
+                        FB.LogAppEvent("aplovin Ad show", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("aplovin Ad show");
                     ApplovinMainMenu.ApplovinMainMenu_ins.ShowInterstitial();
@@ -1325,7 +1325,7 @@ public class AdsMainManagerController : MonoBehaviour
         Debug.Log("static fullscreen AD");
         if (FB.IsInitialized)
         {
-            FB.LogAppEvent("ADShow Not AT ALL", (float?)1f);
+            FB.LogAppEvent("ADShow Not AT ALL", 1f);
         }
         MonoSingleton<Flurry>.Instance.LogEvent("ADShow Not AT ALL");
 		// When nothing is available and both counters start at 0, stages 0 to 2 run (count 3), the
@@ -1346,7 +1346,7 @@ public class AdsMainManagerController : MonoBehaviour
 			{
 				if (FB.IsInitialized)
 				{
-					FB.LogAppEvent("ADShow StartApp", (float?)1f);
+					FB.LogAppEvent("ADShow StartApp", 1f);
 				}
 				MonoSingleton<Flurry>.Instance.LogEvent("ADShow StartApp");
 				AdsStartappAdController.instance.show_interestitialad();
@@ -1373,7 +1373,7 @@ public class AdsMainManagerController : MonoBehaviour
 			{
 				if (FB.IsInitialized)
 				{
-					FB.LogAppEvent("ADShow Gif", (float?)1f);
+					FB.LogAppEvent("ADShow Gif", 1f);
 				}
 				MonoSingleton<Flurry>.Instance.LogEvent("ADShow Gif");
 				// The banner is hidden before the house-ad scene is loaded so it does not sit over
@@ -1400,7 +1400,7 @@ public class AdsMainManagerController : MonoBehaviour
 			{
 				if (FB.IsInitialized)
 				{
-					FB.LogAppEvent("ADShow fullscreen", (float?)1f);
+					FB.LogAppEvent("ADShow fullscreen", 1f);
 				}
 				MonoSingleton<Flurry>.Instance.LogEvent("ADShow fullscreen");
 				// The banner is hidden first. Build index 3 is loaded additively for the
@@ -1447,14 +1447,14 @@ public class AdsMainManagerController : MonoBehaviour
         removeall_rewardevent();
         if (FB.IsInitialized)
         {
-            FB.LogAppEvent("First RewardVideo Call", (float?)1f);
+            FB.LogAppEvent("First RewardVideo Call", 1f);
         }
         MonoSingleton<Flurry>.Instance.LogEvent("First RewardVideo Call");
         if (AdsFB_RewardVideoController.instance.isLoaded == true)
         {
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("RewardVideo Facebook", (float?)1f);
+                FB.LogAppEvent("RewardVideo Facebook", 1f);
             }
             MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo Facebook");
             AdsFB_RewardVideoController.instance.ShowRewardedVideo();
@@ -1466,7 +1466,7 @@ public class AdsMainManagerController : MonoBehaviour
             {
                 if (FB.IsInitialized)
                 {
-                    FB.LogAppEvent("RewardVideo Unity", (float?)1f);
+                    FB.LogAppEvent("RewardVideo Unity", 1f);
                 }
                 MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo Unity");
                 AdsUnityAdsController.instance.ShowRewardedAd();
@@ -1477,7 +1477,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("RewardVideo StartApp", (float?)1f);
+                        FB.LogAppEvent("RewardVideo StartApp", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo StartApp");
                     AdsStartappAdController.instance.show_rewardad();
@@ -1489,7 +1489,7 @@ public class AdsMainManagerController : MonoBehaviour
                     {
                         if (FB.IsInitialized)
                         {
-                            FB.LogAppEvent("RewardVideo Admob", (float?)1f);
+                            FB.LogAppEvent("RewardVideo Admob", 1f);
                         }
                         MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo Admob");
                         AdsManagerMainMenu.instance.showrewardvideo();
@@ -1501,7 +1501,7 @@ public class AdsMainManagerController : MonoBehaviour
                         {
                             if (FB.IsInitialized)
                             {
-                                FB.LogAppEvent("RewardVideo ironsource", (float?)1f);
+                                FB.LogAppEvent("RewardVideo ironsource", 1f);
                             }
                             MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo ironsource");
                             IronSource.Agent.showRewardedVideo();
@@ -1512,7 +1512,7 @@ public class AdsMainManagerController : MonoBehaviour
                             {
                                 if (FB.IsInitialized)
                                 {
-                                    FB.LogAppEvent("RewardVideo Applovin", (float?)1f);
+                                    FB.LogAppEvent("RewardVideo Applovin", 1f);
                                 }
                                 MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo Applovin");
                                 ApplovinMainMenu.ApplovinMainMenu_ins.ShowRewardedInterstitial();
@@ -1581,7 +1581,7 @@ public class AdsMainManagerController : MonoBehaviour
 
         if (FB.IsInitialized)
         {
-            FB.LogAppEvent("First RewardVideo Call", (float?)1f);
+            FB.LogAppEvent("First RewardVideo Call", 1f);
         }
         MonoSingleton<Flurry>.Instance.LogEvent("First RewardVideo Call");
 
@@ -1612,7 +1612,7 @@ public class AdsMainManagerController : MonoBehaviour
             {
                 if (FB.IsInitialized)
                 {
-                    FB.LogAppEvent("RewardVideo Facebook", (float?)1f);
+                    FB.LogAppEvent("RewardVideo Facebook", 1f);
                 }
                 MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo Facebook");
                 AdsFB_RewardVideoController.instance.ShowRewardedVideo();
@@ -1624,7 +1624,7 @@ public class AdsMainManagerController : MonoBehaviour
                 {
                     if (FB.IsInitialized)
                     {
-                        FB.LogAppEvent("RewardVideo Unity", (float?)1f);
+                        FB.LogAppEvent("RewardVideo Unity", 1f);
                     }
                     MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo Unity");
                     AdsUnityAdsController.instance.ShowRewardedAd();
@@ -1635,7 +1635,7 @@ public class AdsMainManagerController : MonoBehaviour
                     {
                         if (FB.IsInitialized)
                         {
-                            FB.LogAppEvent("RewardVideo Admob", (float?)1f);
+                            FB.LogAppEvent("RewardVideo Admob", 1f);
                         }
                         MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo Admob");
                         AdsManagerMainMenu.instance.showrewardvideo();
@@ -1647,7 +1647,7 @@ public class AdsMainManagerController : MonoBehaviour
                         {
                             if (FB.IsInitialized)
                             {
-                                FB.LogAppEvent("RewardVideo Chartboost", (float?)1f);
+                                FB.LogAppEvent("RewardVideo Chartboost", 1f);
                             }
                             MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo Chartboost");
                             AdsChartboostController.instance.showrewardedvideo();
@@ -1659,7 +1659,7 @@ public class AdsMainManagerController : MonoBehaviour
                             {
                                 if (FB.IsInitialized)
                                 {
-                                    FB.LogAppEvent("RewardVideo StartApp", (float?)1f);
+                                    FB.LogAppEvent("RewardVideo StartApp", 1f);
                                 }
                                 MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo StartApp");
                                 AdsStartappAdController.instance.show_rewardad();
@@ -1671,7 +1671,7 @@ public class AdsMainManagerController : MonoBehaviour
                                 {
                                     if (FB.IsInitialized)
                                     {
-                                        FB.LogAppEvent("RewardVideo ironsource", (float?)1f);
+                                        FB.LogAppEvent("RewardVideo ironsource", 1f);
                                     }
                                     MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo ironsource");
                                     IronSource.Agent.showRewardedVideo();
@@ -1682,7 +1682,7 @@ public class AdsMainManagerController : MonoBehaviour
                                     {
                                         if (FB.IsInitialized)
                                         {
-                                            FB.LogAppEvent("RewardVideo Applovin", (float?)1f);
+                                            FB.LogAppEvent("RewardVideo Applovin", 1f);
                                         }
                                         MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo Applovin");
                                         ApplovinMainMenu.ApplovinMainMenu_ins.ShowRewardedInterstitial();
@@ -1712,7 +1712,7 @@ public class AdsMainManagerController : MonoBehaviour
         }
         if (FB.IsInitialized)
         {
-            FB.LogAppEvent("RewardVideo StartApp", (float?)1f);
+            FB.LogAppEvent("RewardVideo StartApp", 1f);
         }
         MonoSingleton<Flurry>.Instance.LogEvent("RewardVideo StartApp");
         AdsStartappAdController.instance.request_rewardvideoad();
@@ -1727,7 +1727,7 @@ public class AdsMainManagerController : MonoBehaviour
         UnityEngine.Debug.Log("Manager Controller Give Reward.");
         if (FB.IsInitialized)
         {
-            FB.LogAppEvent("Video Reward", (float?)1f);
+            FB.LogAppEvent("Video Reward", 1f);
         }
         MonoSingleton<Flurry>.Instance.LogEvent("Video Reward");
         if (videocomplete != null)

@@ -119,7 +119,7 @@ public class GameDialogsFM01 : MonoBehaviour
             // The Facebook event is sent only once the SDK is initialized. Flurry is always
             // called.
             if (Facebook.Unity.FB.IsInitialized)
-                Facebook.Unity.FB.LogAppEvent("Level" + GlobalScripts.CurrLevelIndex + "Sucess", (float?)1.0f);
+                Facebook.Unity.FB.LogAppEvent("Level" + GlobalScripts.CurrLevelIndex + "Sucess", 1.0f);
             MonoSingleton<Flurry>.Instance.LogEvent("Level-" + GlobalScripts.CurrLevelIndex + "-Sucess");
 			// Tank1 advances only when the finished level is the newest unlocked one. For example,
 			// finishing index 3 while Tank1 is 4 sets it to 5. Replaying an older level leaves it
@@ -230,7 +230,7 @@ public class GameDialogsFM01 : MonoBehaviour
         }
         // Failure events are logged outside the latch, so every call logs, including repeats.
         if (Facebook.Unity.FB.IsInitialized)
-            Facebook.Unity.FB.LogAppEvent("Level" + GlobalScripts.CurrLevelIndex + "Failed ", (float?)1.0f);
+            Facebook.Unity.FB.LogAppEvent("Level" + GlobalScripts.CurrLevelIndex + "Failed ", 1.0f);
         MonoSingleton<Flurry>.Instance.LogEvent("Level-" + GlobalScripts.CurrLevelIndex + "-Failed");
     }
 

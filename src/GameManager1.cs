@@ -227,7 +227,7 @@ public class GameManager1 : MonoBehaviour
             GameDialogsFM01.instance.Btn_Restart();
             SceneLoader.LoadScene(SceneManager.GetActiveScene().name);
             if (Facebook.Unity.FB.IsInitialized)
-                Facebook.Unity.FB.LogAppEvent("Level" + GlobalScripts.CurrLevelIndex + "Restart ", (float?)1.0f);
+                Facebook.Unity.FB.LogAppEvent("Level" + GlobalScripts.CurrLevelIndex + "Restart ", 1.0f);
             MonoSingleton<Flurry>.Instance.LogEvent("Level-" + GlobalScripts.CurrLevelIndex + "-Restart");
         }
     }
