@@ -48,9 +48,9 @@ public class CarManager : MonoBehaviour
 		// hidden, including inactive ones.
 		if (ParkingManager.car==carCountForSuccess) {
 			Transform[] ts = CarManagerInstance.playerCar.transform.parent.gameObject.GetComponentsInChildren<Transform>(true);
-			foreach (Transform aaa in ts) {
-				if (aaa.gameObject.tag == "Player") {
-					aaa.gameObject.SetActive (false);
+			foreach (Transform child in ts) {
+				if (child.gameObject.tag == "Player") {
+					child.gameObject.SetActive (false);
 				}
 			}
 		} 
@@ -88,12 +88,12 @@ public class CarManager : MonoBehaviour
 		 // under the target's parent. Only the chosen car then gets its controller and
 		 // CollisionCount back. It stays kinematic until the handbrake is released.
 		 Transform[] ts = DynamicCarsList[carCount].transform.parent.gameObject.GetComponentsInChildren<Transform>(true);
-		foreach (Transform aaa in ts) {
-			if (aaa.gameObject.tag == "Player") {
-				print (aaa.name);
-				aaa.GetComponent<RCC_CarControllerV3> ().enabled = false;
-				aaa.GetComponent<Rigidbody> ().isKinematic = true;
-				aaa.GetComponent<CollisionCount> ().enabled = false;
+		foreach (Transform child in ts) {
+			if (child.gameObject.tag == "Player") {
+				print (child.name);
+				child.GetComponent<RCC_CarControllerV3> ().enabled = false;
+				child.GetComponent<Rigidbody> ().isKinematic = true;
+				child.GetComponent<CollisionCount> ().enabled = false;
 			}
 		}
 		DynamicCarsList [carCount].transform.GetComponent<RCC_CarControllerV3> ().enabled = true;
@@ -116,11 +116,11 @@ public class CarManager : MonoBehaviour
 		CameraController.CameraControllerInstance.mainCam.SetActive (true);
 		CameraController.CameraControllerInstance.topCamera.SetActive (false);
 		Transform[] ts = DynamicCarsList[carCount].transform.parent.gameObject.GetComponentsInChildren<Transform>(true);
-		foreach (Transform aaa in ts) {
-			if (aaa.gameObject.tag == "Player") {
-				aaa.GetComponent<RCC_CarControllerV3> ().enabled = false;
-				aaa.GetComponent<Rigidbody> ().isKinematic = true;
-				aaa.GetComponent<CollisionCount> ().enabled = false;
+		foreach (Transform child in ts) {
+			if (child.gameObject.tag == "Player") {
+				child.GetComponent<RCC_CarControllerV3> ().enabled = false;
+				child.GetComponent<Rigidbody> ().isKinematic = true;
+				child.GetComponent<CollisionCount> ().enabled = false;
 			}
 		}
 		DynamicCarsList [carCount].transform.GetComponent<RCC_CarControllerV3> ().enabled = true;
