@@ -518,8 +518,7 @@ public class AdsMainManagerController : MonoBehaviour
     {
         string p_name = string.Empty;
         print("**********************************" + p_name);
-        int i = 0;
-        p_name = get_adnetworkname(5, i);
+        p_name = get_adnetworkname(5, 0);
         print("**********************************" + p_name);
         return p_name;
     }
